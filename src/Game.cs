@@ -84,6 +84,8 @@ namespace ganme1
             DrawPassInfor();
             // Blocks until isMortality or isWin is set by the timer thread.
             Run();
+            // The ball's timer must not outlive its level.
+            timer.Dispose();
             if(!isWin)
             {
                 
@@ -169,9 +171,8 @@ namespace ganme1
         /// </summary>
         public static void StatisticsWinners()
         {
-            // Score is recomputed from the count, not accumulated; e.g. 12 blocks times 1 gives
-            // 12.
-            Fraction = Count * CommonPass.Fraction;
+            // Each destroyed block adds to the score, so a score carried into the level keeps growing.
+            Fraction += CommonPass.Fraction;
             
             // Either reaching maxcount or clearing every block wins the level.
             if (Game.Count >= maxcount&&Game.Life>=1)
@@ -251,6 +252,7 @@ namespace ganme1
                     timer.Dispose();
                     bottom.IsRun = false;
                     --Game.Life;
+                    DrawPassInfor();
                     IsMortality();
                     
                     

@@ -126,6 +126,17 @@ namespace ganme1.Tests
         }
 
         [Fact]
+        public void ScoreCarriedIntoALevelKeepsGrowing()
+        {
+            new From();
+            CommonPass.Start(PassType.Pass2);
+            Game.Fraction = 8;
+            Game.Count1 = 1;
+            Game.StatisticsWinners();
+            Assert.Equal(8 + CommonPass.Fraction, Game.Fraction);
+        }
+
+        [Fact]
         public void LevelIsWonAtMaxcountOrWhenNoBlockIsLeft()
         {
             new From();
