@@ -328,13 +328,6 @@ namespace ganme1
             // Returns false only when the ball has reached y == From.Height, meaning it fell past
             // the paddle.
             bool istrue = true;
-            int x = point.X + direction.LevelState;
-            int y = point.Y + direction.VerticalState;
-            // The look-ahead cell is clamped so the map lookup stays within bounds even at a wall.
-            x = x < 0 ? 0 : x;
-            x = x > From.Width - 1 ? From.Width - 1 : x;
-            y = y < 0 ? 0 : y;
-            y = y > From.Height - 1 ? From.Height - 1 : y;
             
             if (point.X <= -1)
             {
@@ -359,6 +352,14 @@ namespace ganme1
                 istrue = false;
             }
 
+            int x = point.X + direction.LevelState;
+            int y = point.Y + direction.VerticalState;
+            // The look-ahead is taken after the wall bounces, in the new direction; it is clamped
+            // so the map lookup stays within bounds even at a wall.
+            x = x < 0 ? 0 : x;
+            x = x > From.Width - 1 ? From.Width - 1 : x;
+            y = y < 0 ? 0 : y;
+            y = y > From.Height - 1 ? From.Height - 1 : y;
           
             // 2 is a block and 3 is paddle; both bounce the ball, but only blocks are destroyed.
             if (From.Map[x, y] == 2||From.Map[x,y]==3)
@@ -425,6 +426,10 @@ namespace ganme1
             // bounces.
             x = point.X + direction.LevelState;
             y = point.Y + direction.VerticalState;
+            // A block that a bounce turned the ball towards is met by the next Collision, not stepped
+            // into; the cell is clamped as Collision's look-ahead is.
+            if (From.Map[Math.Clamp(x, 0, From.Width - 1), Math.Clamp(y, 0, From.Height - 1)] == 2)
+                return true;
             Clear();
             point.X = x;
             point.Y = y;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 
 namespace ganme1.Tests
@@ -123,6 +124,19 @@ namespace ganme1.Tests
             Assert.Equal(1, Game.Fraction);
             Assert.Equal(1, ball.Direction.VerticalState);
             Assert.Equal(new Point(29, 4), ball.Point);
+
+            // Off the right wall the ball meets the block on its new way up-left; a block that a
+            // bounce turns it towards is hit, never stepped into and lost.
+            new From();
+            CommonPass.Start(PassType.Pass1);
+            Game.Count1 = 0;
+            ball = Launch(new Bottom());
+            while (Game.Count1 == 0)
+                Assert.True(ball.Move());
+            Assert.Equal(0, From.Map[28, 2]);
+            Assert.Equal(2, From.Map[29, 2]);
+            for (int n = 0; n < 1000 && ball.Move(); n++) { }
+            Assert.Equal(90, From.Map.Cast<int>().Count(c => c == 2) + Game.Count1);
         }
 
         [Fact]
