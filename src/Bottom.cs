@@ -1,5 +1,4 @@
 using System;
-using System.Security;
 
 namespace ganme1
 {
@@ -106,8 +105,7 @@ namespace ganme1
                 System.ConsoleKeyInfo key = System.Console.ReadKey(true);
 
                 ///处理输入信号
-               bool istrue= HandleInput(key);
-                if (!istrue)
+                if (!HandleInput(key))
                 {
                     return false;
                 }
@@ -132,14 +130,14 @@ namespace ganme1
 
                 case System.ConsoleKey.A:
                     // Steps of two cells; it stops once x <= 1, so x stays at least 0.
-                    x = x <= 1 ? x : x = x - 2;
+                    x = x <= 1 ? x : x - 2;
                     Move(MoveType.Left);
 
                     break;
 
                 case System.ConsoleKey.D:
                     // Right limit keeps x+width at most From.Width-1 after a step of two.
-                    x = x >= From.Width - width - 1 ? x : x = x + 2;
+                    x = x >= From.Width - width - 1 ? x : x + 2;
                     Move(MoveType.Right);
 
                     break;

@@ -417,9 +417,7 @@ namespace ganme1
         {
             int x, y;
            // Collision runs first so direction updates before the step is computed.
-           bool istrue= Collision();
-
-           if (!istrue)
+           if (!Collision())
                return false;
             
             // The step may leave the grid by one cell; the next Collision call detects that and

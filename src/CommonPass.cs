@@ -94,7 +94,6 @@ namespace ganme1
         /// </summary>
         public static bool Detect()
         {
-            bool istrue = false;
             int count=0;
             for (int j = 0; j < From.Height - 1; j++)
             {
@@ -106,9 +105,7 @@ namespace ganme1
                 }
             }
 
-            istrue = count == 0;
-
-            return istrue;
+            return count == 0;
         
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Timers;
 using System.Threading;
-using System.Security;
 
 
 namespace ganme1
@@ -150,9 +149,8 @@ namespace ganme1
                 if (!(bottom.StartInput()||isWin))
                 {
                     ///初始点
-                    Point Start = new Point(bottom.X + bottom.Width / 2, From.Height - 2);
                     // The ball is launched from the middle of the paddle, one row above it.
-                    ball.Point = Start;
+                    ball.Point = new Point(bottom.X + bottom.Width / 2, From.Height - 2);
 
                    
                     BallMoveEvent();

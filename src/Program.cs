@@ -7,7 +7,7 @@ namespace ganme1
         static void Main(string[] args)
         {
             // The whole game, all levels included, runs inside this constructor.
-            Game g = new Game();
+            new Game();
 
             // Keeps the console open once the game ends.
             Console.ReadLine();
