@@ -99,7 +99,7 @@ namespace ganme1
         /// </summary>
         public bool StartInput()
         {
-            while (!Game.IsMortality1 && !Game.IsWin)
+            while (!Game.IsMortality && !Game.IsWin)
             {
                 //获取按键信息
                 System.ConsoleKeyInfo key = System.Console.ReadKey(true);

@@ -121,14 +121,6 @@ namespace ganme1
         /// 点
         /// </summary>
         private Point point;
-        /// <summary>
-        /// 当前的数量
-        /// </summary>
-        public int Count1
-        {
-            get { return count; }
-            set { count = value; }
-        }
 
 
 ///<summary>
@@ -374,9 +366,9 @@ namespace ganme1
                     
                     Clear(x, y);
                     count++;
-                    // Game.Count1's setter redraws the info panel, and StatisticsWinners may set
+                    // Game.Count's setter redraws the info panel, and StatisticsWinners may set
                     // the win flag.
-                    Game.Count1++;
+                    Game.Count++;
                     Game.StatisticsWinners();
                 }
 

@@ -64,7 +64,7 @@ namespace ganme1
        /// <summary>
         /// 数量
         /// </summary>
-       private static int Count = 0;
+       private static int count = 0;
 
 
        public static int PreviousFraction = 0;
@@ -116,7 +116,7 @@ namespace ganme1
                 {
                     System.Console.Clear();
                     Game.isMortality = false;
-                    Game.Count = 0;
+                    Game.count = 0;
                     Game.life = 3;
                     Game.isWin = false;
                     // Score is doubled when moving on: e.g. 40 becomes 80.
@@ -173,7 +173,7 @@ namespace ganme1
             Fraction += CommonPass.Fraction;
             
             // Either reaching maxcount or clearing every block wins the level.
-            if (Game.Count >= maxcount&&Game.Life>=1)
+            if (Game.count >= maxcount&&Game.Life>=1)
                 isWin = true;
             if (CommonPass.Detect())
                 isWin = true;
@@ -201,26 +201,26 @@ namespace ganme1
             System.Console.Write("最大方块数量:"+maxcount);
 
             System.Console.SetCursorPosition(From.Left + 64, From.Top + 20);
-            System.Console.Write("销毁方块数量:" + Count);
+            System.Console.Write("销毁方块数量:" + count);
         
         }
 
 
-        public static int Count1
+        public static int Count
         {
-            get { return Game.Count; }
+            get { return Game.count; }
             set { 
-                Game.Count = value;
+                Game.count = value;
                 Game.DrawPassInfor();
             
             }
         }
         
 
-        public void IsMortality()
+        public void CheckMortality()
         {
             if (Life <= 0)
-                Game.IsMortality1 = true;
+                Game.IsMortality = true;
         
         }
 
@@ -251,7 +251,7 @@ namespace ganme1
                     bottom.IsRun = false;
                     --Game.Life;
                     DrawPassInfor();
-                    IsMortality();
+                    CheckMortality();
                     
                     
                    
@@ -296,7 +296,7 @@ namespace ganme1
             get { return isWin; }
             set { isWin = value; }
         }
-        public static bool IsMortality1
+        public static bool IsMortality
         {
             get { return isMortality; }
             set { isMortality = value; }

@@ -111,16 +111,16 @@ namespace ganme1.Tests
         {
             new From();
             CommonPass.Start(PassType.Pass1);
-            Game.Count1 = 0;
+            Game.Count = 0;
             Game.Fraction = 0;
             var bottom = new Bottom();
             bottom.HandleInput(A);
             var ball = Launch(bottom);
-            for (int n = 0; n < 100 && Game.Count1 == 0; n++)
+            for (int n = 0; n < 100 && Game.Count == 0; n++)
                 Assert.True(ball.Move());
 
             Assert.Equal(0, From.Map[29, 2]);
-            Assert.Equal(1, Game.Count1);
+            Assert.Equal(1, Game.Count);
             Assert.Equal(1, Game.Fraction);
             Assert.Equal(1, ball.Direction.VerticalState);
             Assert.Equal(new Point(29, 4), ball.Point);
@@ -129,14 +129,14 @@ namespace ganme1.Tests
             // bounce turns it towards is hit, never stepped into and lost.
             new From();
             CommonPass.Start(PassType.Pass1);
-            Game.Count1 = 0;
+            Game.Count = 0;
             ball = Launch(new Bottom());
-            while (Game.Count1 == 0)
+            while (Game.Count == 0)
                 Assert.True(ball.Move());
             Assert.Equal(0, From.Map[28, 2]);
             Assert.Equal(2, From.Map[29, 2]);
             for (int n = 0; n < 1000 && ball.Move(); n++) { }
-            Assert.Equal(90, From.Map.Cast<int>().Count(c => c == 2) + Game.Count1);
+            Assert.Equal(90, From.Map.Cast<int>().Count(c => c == 2) + Game.Count);
         }
 
         [Fact]
@@ -145,7 +145,7 @@ namespace ganme1.Tests
             new From();
             CommonPass.Start(PassType.Pass2);
             Game.Fraction = 8;
-            Game.Count1 = 1;
+            Game.Count = 1;
             Game.StatisticsWinners();
             Assert.Equal(8 + CommonPass.Fraction, Game.Fraction);
         }
@@ -157,16 +157,16 @@ namespace ganme1.Tests
             CommonPass.Start(PassType.Pass1);
             Game.Life = 3;
             Game.IsWin = false;
-            Game.Count1 = Game.Maxcount - 1;
+            Game.Count = Game.Maxcount - 1;
             Game.StatisticsWinners();
             Assert.False(Game.IsWin);
-            Game.Count1 = Game.Maxcount;
+            Game.Count = Game.Maxcount;
             Game.StatisticsWinners();
             Assert.True(Game.IsWin);
 
             new From();
             Game.IsWin = false;
-            Game.Count1 = 0;
+            Game.Count = 0;
             Game.StatisticsWinners();
             Assert.True(Game.IsWin);
         }
