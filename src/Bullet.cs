@@ -50,13 +50,13 @@ namespace ganme1
         /// <summary>
         /// 水平状态
         /// </summary>
-        public int LevelState
+        public int HorizontalState
         {
-            get { return levelState; }
-            set { levelState = value; }
+            get { return horizontalState; }
+            set { horizontalState = value; }
         }
         //水平状态
-        private int levelState;
+        private int horizontalState;
 
   
         /// <summary>
@@ -68,9 +68,9 @@ namespace ganme1
             
         }
 
-        public Direction(int level, int vertical)
+        public Direction(int horizontal, int vertical)
         {
-            this.levelState = level;
+            this.horizontalState = horizontal;
             this.verticalState = vertical;
 
         }
@@ -222,7 +222,7 @@ namespace ganme1
         {
             // Hitting the left side sends the ball rightward; vertical direction follows the
             // previous point.
-            direction.LevelState = 1;
+            direction.HorizontalState = 1;
             ////由于点从左到右运动，如果碰到左边，那么垂直状态要根据前一个点设置
             if (previousPoint.Y <= point.Y)
                 direction.VerticalState = 1;
@@ -245,7 +245,7 @@ namespace ganme1
         private void RightState(bool type)
         {
         // Hitting the right side sends the ball leftward.
-        direction.LevelState=-1;
+        direction.HorizontalState=-1;
 
         if(previousPoint.Y<=point.Y)
         
@@ -274,10 +274,10 @@ namespace ganme1
             
             if (previousPoint.X <= point.X)
 
-                direction.LevelState = 1;
+                direction.HorizontalState = 1;
                      else
 
-                direction.LevelState = -1;
+                direction.HorizontalState = -1;
          point.Y = point.Y < 0 ? 0 : point.Y;
 
          if(type)
@@ -296,10 +296,10 @@ namespace ganme1
            
             if (previousPoint.X <= point.X)
 
-                direction.LevelState = 1;
+                direction.HorizontalState = 1;
                      else
 
-                direction.LevelState = -1;
+                direction.HorizontalState = -1;
             
          point.Y = point.Y > From.Height-1 ? From.Height-1 : point.Y;
 
@@ -344,7 +344,7 @@ namespace ganme1
                 istrue = false;
             }
 
-            int x = point.X + direction.LevelState;
+            int x = point.X + direction.HorizontalState;
             int y = point.Y + direction.VerticalState;
             // The look-ahead is taken after the wall bounces, in the new direction; it is clamped
             // so the map lookup stays within bounds even at a wall.
@@ -414,7 +414,7 @@ namespace ganme1
             
             // The step may leave the grid by one cell; the next Collision call detects that and
             // bounces.
-            x = point.X + direction.LevelState;
+            x = point.X + direction.HorizontalState;
             y = point.Y + direction.VerticalState;
             // A block that a bounce turned the ball towards is met by the next Collision, not stepped
             // into; the cell is clamped as Collision's look-ahead is.

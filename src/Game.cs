@@ -272,7 +272,7 @@ namespace ganme1
             System.Console.Clear();
             From from = new From();
             // Horizontal direction is reset at level start, so the first launch goes straight.
-            ball.Direction.LevelState =0;
+            ball.Direction.HorizontalState =0;
             // Pass index maps directly onto the enum: 0 to Pass1, 1 to Pass2, 2 to Pass3.
             CommonPass.Start((PassType)Pass);
             from.DrawBorder();
