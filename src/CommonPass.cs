@@ -47,12 +47,12 @@ namespace ganme1
         }
 
 
-        private static int fraction=1;
+        private static int score=1;
 
-        public static int Fraction
+        public static int Score
         {
-            get { return CommonPass.fraction; }
-            set { CommonPass.fraction = value; }
+            get { return CommonPass.score; }
+            set { CommonPass.score = value; }
         }
 
         /// <summary>

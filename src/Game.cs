@@ -59,7 +59,7 @@ namespace ganme1
        /// <summary>
         /// 分数
         /// </summary>
-       public static int Fraction = 0;
+       public static int Score = 0;
 
        /// <summary>
         /// 数量
@@ -67,7 +67,7 @@ namespace ganme1
        private static int count = 0;
 
 
-       public static int PreviousFraction = 0;
+       public static int PreviousScore = 0;
 
         /// <summary>
         /// Runs a whole level inside the constructor; moving on starts a new Game recursively, so
@@ -120,8 +120,8 @@ namespace ganme1
                     Game.life = 3;
                     Game.isWin = false;
                     // Score is doubled when moving on: e.g. 40 becomes 80.
-                    Game.PreviousFraction = Game.Fraction;
-                    Game.Fraction += Game.PreviousFraction;
+                    Game.PreviousScore = Game.Score;
+                    Game.Score += Game.PreviousScore;
                     System.Console.SetCursorPosition(From.Left + 40, From.Top + 10);
                     System.Console.Write("成功了，进入下一关");
                     Thread.Sleep(2000);
@@ -170,7 +170,7 @@ namespace ganme1
         public static void StatisticsWinners()
         {
             // Each destroyed block adds to the score, so a score carried into the level keeps growing.
-            Fraction += CommonPass.Fraction;
+            Score += CommonPass.Score;
             
             // Either reaching maxcount or clearing every block wins the level.
             if (Game.count >= maxcount&&Game.Life>=1)
@@ -192,7 +192,7 @@ namespace ganme1
             System.Console.SetCursorPosition(From.Left + 64, From.Top + 12);
             System.Console.Write("关口名称："+"第"+(pass+1)+"关");
             System.Console.SetCursorPosition(From.Left + 64, From.Top + 14);
-            System.Console.Write("您的分数:"+Fraction);
+            System.Console.Write("您的分数:"+Score);
 
             System.Console.SetCursorPosition(From.Left + 64, From.Top + 16);
             System.Console.Write("您的命:"+Life);

@@ -112,7 +112,7 @@ namespace ganme1.Tests
             new From();
             CommonPass.Start(PassType.Pass1);
             Game.Count = 0;
-            Game.Fraction = 0;
+            Game.Score = 0;
             var bottom = new Bottom();
             bottom.HandleInput(A);
             var ball = Launch(bottom);
@@ -121,7 +121,7 @@ namespace ganme1.Tests
 
             Assert.Equal(0, From.Map[29, 2]);
             Assert.Equal(1, Game.Count);
-            Assert.Equal(1, Game.Fraction);
+            Assert.Equal(1, Game.Score);
             Assert.Equal(1, ball.Direction.VerticalState);
             Assert.Equal(new Point(29, 4), ball.Point);
 
@@ -144,10 +144,10 @@ namespace ganme1.Tests
         {
             new From();
             CommonPass.Start(PassType.Pass2);
-            Game.Fraction = 8;
+            Game.Score = 8;
             Game.Count = 1;
             Game.StatisticsWinners();
-            Assert.Equal(8 + CommonPass.Fraction, Game.Fraction);
+            Assert.Equal(8 + CommonPass.Score, Game.Score);
         }
 
         [Fact]
