@@ -123,7 +123,7 @@ namespace ganme1
         public bool HandleInput(System.ConsoleKeyInfo key)
         {
             
-            bool istrue=true;
+            bool keepWaiting=true;
 
             switch (key.Key)
             {
@@ -146,7 +146,7 @@ namespace ganme1
                     // second timer.
                     if (!isRun)
                     {
-                        istrue = false;
+                        keepWaiting = false;
                         
                         isRun = true;
                     }                    						        
@@ -160,7 +160,7 @@ namespace ganme1
             
             }
 
-            return istrue;
+            return keepWaiting;
         
         }
 

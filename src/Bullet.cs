@@ -319,7 +319,7 @@ namespace ganme1
         {
             // Returns false only when the ball has reached y == From.Height, meaning it fell past
             // the paddle.
-            bool istrue = true;
+            bool inPlay = true;
             
             if (point.X <= -1)
             {
@@ -341,7 +341,7 @@ namespace ganme1
             if (point.Y == From.Height)
             {
                 BottomState(true);
-                istrue = false;
+                inPlay = false;
             }
 
             int x = point.X + direction.HorizontalState;
@@ -398,7 +398,7 @@ namespace ganme1
                 }
             }
 
-            return istrue;
+            return inPlay;
         }
 
 
